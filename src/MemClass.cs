@@ -27,7 +27,7 @@ namespace MemApp
 		{
 			this.m_x=i;
 			// The array length equals i, so MemTarget(0) holds an empty array.
-			this.m_InnerTargets=new MemInnerTarget[(uint)i];
+			this.m_InnerTargets=new MemInnerTarget[i];
 			for(int j=0;j<i;j++)
 			{
 				this.m_InnerTargets[j]=new MemInnerTarget();
