@@ -9,23 +9,23 @@ namespace MemApp
 {
 	public class MemInnerTarget
 	{
-		private int m_y=0;
+		private int m_Value=0;
 		public void SetValue(int y)
 		{
-			this.m_y=y;
+			this.m_Value=y;
 		}
 		public int GetValue()
 		{
-			return(this.m_y);
+			return(this.m_Value);
 		}
 	}
 	public class MemTarget
 	{
-		private int m_x;
+		private int m_Count;
 		private MemInnerTarget[] m_InnerTargets;
 		public MemTarget(int i)
 		{
-			this.m_x=i;
+			this.m_Count=i;
 			// The array length equals i, so MemTarget(0) holds an empty array.
 			this.m_InnerTargets=new MemInnerTarget[i];
 			for(int j=0;j<i;j++)
@@ -38,8 +38,8 @@ namespace MemApp
 		public override string ToString()
 		{
 			// For MemTarget(2) this returns "Values: 2 Inner[0]==0 Inner[1]==1 ".
-			string s="Values: "+this.m_x+" ";
-			for(int i=0;i<this.m_x;i++)
+			string s="Values: "+this.m_Count+" ";
+			for(int i=0;i<this.m_Count;i++)
 			{
 				s+="Inner["+i+"]=="+this.m_InnerTargets[i].GetValue()+" ";
 			}
